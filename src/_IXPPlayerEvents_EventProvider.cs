@@ -11,8 +11,8 @@ namespace PPlayerLib
             remove { this.remove_OnPlayStateChange(value); }
         }
         /// <summary>
-        /// Unadvises every sink helper still in the list and releases the connection point; a
-        /// null connection point means no handler is left, so there is nothing to do.
+        /// Unadvises every sink helper still in the list and releases the connection point, as
+        /// removing the last handler does; a null connection point means no handler is left.
         /// </summary>
         public void Finalize()
         {
@@ -30,6 +30,8 @@ namespace PPlayerLib
                     this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                 }
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)null;
+                this.m_aEventSinkHelpers = null;
             }
             finally
             {
