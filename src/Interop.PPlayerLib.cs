@@ -23,11 +23,11 @@ namespace PPlayerLib
         /// <summary>
         /// Parameter order must match the source interface, state first and parameter second.
         /// </summary>
-        public void OnPlayStateChange(uint a, uint b)
+        public void OnPlayStateChange(uint nState, uint nParam)
         {
             if (m_OnPlayStateChangeDelegate != null)
             {
-                m_OnPlayStateChangeDelegate(a, b);
+                m_OnPlayStateChangeDelegate(nState, nParam);
             }
             return;
         }
