@@ -48,12 +48,10 @@ namespace PPlayerLib
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
             // Must equal the Guid on _IXPPlayerEvents, or FindConnectionPoint returns a different
             // or no event source.
             System.Guid tmp = new System.Guid(0x2EA151C6, 0x0C16, 0x4F7B, 0xA8, 0xED, 0x6E, 0x1A, 0x25, 0x4A, 0x06, 0x58);
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
             return;
         }
@@ -71,11 +69,9 @@ namespace PPlayerLib
                     this.Init();
                 }
                 PPlayerLib._IXPPlayerEvents_SinkHelper sinkHelper = new PPlayerLib._IXPPlayerEvents_SinkHelper();
-                int cookie = 0;
                 // Advise runs before the delegate is set; if it throws, nothing is added to the
                 // list and no handler is left half registered.
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnPlayStateChangeDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -103,7 +99,7 @@ namespace PPlayerLib
                             PPlayerLib._IXPPlayerEvents_SinkHelper sinkHelper = (PPlayerLib._IXPPlayerEvents_SinkHelper)m_aEventSinkHelpers[i];
                             // Delegate equality removes only the first matching sink, so a handler
                             // added twice must be removed twice.
-                            if ((sinkHelper.m_OnPlayStateChangeDelegate != null) && ((System.Delegate)(sinkHelper.m_OnPlayStateChangeDelegate)).Equals(value))
+                            if ((sinkHelper.m_OnPlayStateChangeDelegate != null) && sinkHelper.m_OnPlayStateChangeDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -116,7 +112,7 @@ namespace PPlayerLib
                                 // The last sink is gone, so the connection point is released and
                                 // the list cleared; the next add runs Init again.
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)null;
+                                this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }

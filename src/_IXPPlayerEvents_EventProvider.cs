@@ -30,7 +30,7 @@ namespace PPlayerLib
                     this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                 }
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)null;
+                this.m_ConnectionPoint = null;
                 this.m_aEventSinkHelpers = null;
             }
             finally
