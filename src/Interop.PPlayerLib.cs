@@ -50,8 +50,8 @@ namespace PPlayerLib
         {
             // Must equal the Guid on _IXPPlayerEvents, or FindConnectionPoint returns a different
             // or no event source.
-            System.Guid tmp = new System.Guid(0x2EA151C6, 0x0C16, 0x4F7B, 0xA8, 0xED, 0x6E, 0x1A, 0x25, 0x4A, 0x06, 0x58);
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out this.m_ConnectionPoint);
+            System.Guid eventsInterfaceId = new System.Guid(0x2EA151C6, 0x0C16, 0x4F7B, 0xA8, 0xED, 0x6E, 0x1A, 0x25, 0x4A, 0x06, 0x58);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
             return;
         }
